@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class DestroyBala : MonoBehaviour {
 	
-	public AIscript inimigo;
+	public dano inimigo;
 	// Use this for initialization
 	public virtual void Start () {
 	

@@ -49,10 +49,10 @@ public class Night_vision : MonoBehaviour {
 		if (Input.GetButtonUp("DropNightvision") && abble == t) { DropNight(); }
 	}
 	
-	public virtual void GetNightVision  () { abble = true; }
+	public virtual void Igotpnv  () { abble = true; }
 	
 	/// <summary>
-	/// After a drop, abble stays false until GetNightVision is called again, so neither key does
+	/// After a drop, abble stays false until Igotpnv is received again, so neither key does
 	/// anything.
 	/// </summary>
 	public virtual void DropNight () {

@@ -128,7 +128,7 @@ namespace UnityEngine
                     near = Math.Max(near, Math.Min(t1, t2));
                     far = Math.Min(far, Math.Max(t1, t2));
                 }
-                if (near >= 0 && near <= far && near <= distance) { hitInfo = new RaycastHit { collider = c, distance = near }; distance = near; }
+                if (near >= 0 && near <= far && near <= distance) { hitInfo = new RaycastHit { collider = c }; distance = near; }
             }
             return hitInfo.collider != null;
         }

@@ -104,7 +104,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
     }
 
     public static class Mathf

@@ -143,7 +143,7 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static GameObject hover, pressed;
 
-        internal static IEnumerable<Collider> colliders => objects.Where(o => o.live).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToArray();
+        internal static Collider[] colliders => objects.Where(o => o.live).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToArray();
 
         /// <summary>Empties the scene and sets input, time, screen, GUI and level back to a new start.</summary>
         public static void Reset()
@@ -213,7 +213,7 @@ namespace UnityEngine
         {
             foreach (Rigidbody r in objects.Where(o => o.live).SelectMany(o => o.components.OfType<Rigidbody>()))
                 r.transform.position = r.transform.position + r.velocity * Time.deltaTime;
-            Collider[] all = colliders.ToArray();
+            Collider[] all = colliders;
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Length; i++)
                 for (int j = i + 1; j < all.Length; j++)

@@ -37,6 +37,7 @@ public class CollectPapers : MonoBehaviour {
 				if(info.collider.gameObject.tag=="papel") {
 				
 					Destroy(info.collider.gameObject);
+					papels++;
 				
 				}
 			

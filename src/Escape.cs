@@ -29,7 +29,7 @@ public class Escape : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Q))
 		{
 			hitTecla++;
-			// Control comes back only on exactly the 20th Q press, and the timer stops.
+			// Control comes back only on exactly the 20th Q press since the catch, and the timer stops.
 			if(hitTecla==20) {
 				personagem.enabled=true;
 				cameraP.enabled=true;
@@ -53,6 +53,7 @@ public class Escape : MonoBehaviour {
 		// Only the first trigger entry traps the player. Later entries just raise the counter.
 		if(hitPrender==1) {
 			tempo=0;
+			hitTecla=0;
 			personagem.enabled=false;
 			cameraP.enabled=false;
 			personagemC.enabled=false;

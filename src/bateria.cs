@@ -26,7 +26,7 @@ public class bateria : MonoBehaviour
     	if(nVision.enabled==sim)
     	tempo=1;
     
-    	if(tempo>=1)
+    	if(tempo>0)
     	tempo-=Time.deltaTime/150;
     	
     	progress=tempo;

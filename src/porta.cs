@@ -28,6 +28,7 @@ public class porta : MonoBehaviour {
 				}
 			}
 		}
+		else aparecer = false;
 	}
 
 	void OnGUI(){

@@ -7,13 +7,12 @@ public class spawn : MonoBehaviour
     
     public new virtual void Start()
     {
-        // Each check draws a fresh value, so neither, one or both moves can happen, and the second
-        // wins when both do.
+        // One draw picks the first spot or the second, half the time each.
         if (UnityEngine.Random.value < 0.5f)
         {
             transform.position = spawns[0].position;
         }
-        if (UnityEngine.Random.value > 0.5f)
+        else
         {
             transform.position = spawns[1].position;
         }

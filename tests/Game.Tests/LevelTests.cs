@@ -131,6 +131,7 @@ public class LevelTests : Scene
 		Make().AddComponent<CollectPapers>();
 		Press(0);
 		Assert.False(note);
+		Assert.Equal(1, CollectPapers.papels);
 		Press(0);
 		GameObject clicked = Body(0, 0, 5);
 		clicked.AddComponent<DestroyOnClick>();

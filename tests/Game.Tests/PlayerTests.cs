@@ -199,6 +199,8 @@ public class PlayerTests : Scene
 		Assert.Equal(0, dropped.velocity.z, 3);
 		Press("NightVision");
 		Assert.All(parts, p => Assert.False(p.enabled));
+		Wait(75);
+		Assert.Equal(30, GUI.drawn[1].rect.width, 0);
 	}
 
 	static Tiro Gun(GameObject player, float z)

@@ -17,6 +17,7 @@ public abstract class Scene
 		traduzir.@bool = true;
 		traduzir.vol = 0.5f;
 		objetivos.QTD = 0;
+		CollectPapers.papels = 0;
 		escolherLanterna.lanterna = 0;
 		UnityEngine.Random.seed = 7;
 	}
